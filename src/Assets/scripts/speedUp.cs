@@ -1,0 +1,10 @@
+using UnityEngine;
+using UnityEngine.EventSystems;
+
+public class speedUp : MonoBehaviour, IPointerDownHandler {
+	public GameObject myButton;
+
+	public void OnPointerDown(PointerEventData eventData)
+	{
+	}
+}
