@@ -6,5 +6,6 @@ public class speedUp : MonoBehaviour, IPointerDownHandler {
 
 	public void OnPointerDown(PointerEventData eventData)
 	{
+		myButton.GetComponent<mainCharatcherSpeed>().SpeedUp();
 	}
 }
