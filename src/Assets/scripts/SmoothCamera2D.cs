@@ -17,8 +17,7 @@ public class SmoothCamera2D : MonoBehaviour {
 	private Vector3 velocity = Vector3.zero;
 	
 	void Update () {
-		Vector3 prova = mainTarget.transform.eulerAngles;
-		if (prova.y > 170) 
+		if (mainTarget.transform.eulerAngles.y > 170) 
 		    predictionx = 1.5f;
 		else if (mainTarget.transform.eulerAngles.y < 10)
 			predictionx = -1.5f;
