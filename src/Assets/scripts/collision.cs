@@ -26,7 +26,7 @@ public class collision : MonoBehaviour
 
 	void OnTriggerEnter2D (Collider2D col)
 	{
-		if (col.GetComponent<Collider2D>().tag == mainChar) {
+		if (col.tag == mainChar) {
 				Time.timeScale = 0;
 				lostCanv.enabled = true;
 				lostTitle.text = "You crashed! \n Your score was: " + scoreManager.GetComponent<scoreDisplay>().GetScore() ;

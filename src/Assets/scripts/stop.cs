@@ -13,7 +13,7 @@ public class stop : MonoBehaviour {
 
 	void OnTriggerStay2D(Collider2D collider) {
 		if (!stopped) {
-			if (collider.GetComponent<Collider2D> ().tag == mainChar) {
+			if (collider.tag == mainChar) {
 				if (collider.GetComponent<Animator> ().speed < 0.1) {
 					stopped = true;
 					scoreManager.GetComponent<scoreDisplay>().IncreaseScore();
@@ -23,7 +23,7 @@ public class stop : MonoBehaviour {
 	}
 
 	void OnTriggerExit2D(Collider2D collider) {
-		if (collider.GetComponent<Collider2D>().tag == mainChar) {
+		if (collider.tag == mainChar) {
 			if (stopped) {
 				stopped = false;
 			} else {
