@@ -1,4 +1,4 @@
-// The jobs of Ride01, through the scene that the example builds and the stand-in's frames
+// What a player does in Ride01, through the scene that the example builds and the stand-in's frames
 using System;
 using System.IO;
 using UnityEngine;
